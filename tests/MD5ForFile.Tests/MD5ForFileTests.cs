@@ -1,0 +1,82 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Xunit;
+
+namespace MD5ForFile.Tests
+{
+    public class MD5ForFileTests : IDisposable
+    {
+        private const string AbcHash = "900150983CD24FB0D6963F7D28E17F72";
+        private const string EmptyHash = "D41D8CD98F00B204E9800998ECF8427E";
+
+        private readonly DirectoryInfo dir = Directory.CreateTempSubdirectory("md5forfile");
+
+        private string WriteFile(string name, string text)
+        {
+            var path = Path.Combine(dir.FullName, name);
+            File.WriteAllText(path, text);
+            return path;
+        }
+
+        public void Dispose()
+        {
+            dir.Delete(true);
+        }
+
+        [Fact]
+        public void ChoosingFilesShowsEachNameAndHash()
+        {
+            var vm = new MainWindowViewModel();
+            var changed = new List<string>();
+            vm.PropertyChanged += (s, e) => changed.Add(e.PropertyName);
+
+            vm.FileName = WriteFile("abc.txt", "abc");
+            Assert.Equal(AbcHash, vm.MD5Hash);
+            Assert.Equal("abc.txt\t" + AbcHash, vm.ToClipBoardText);
+            Assert.True(vm.IsFileChoosen);
+            Assert.Equal(7, vm.FileLengthWithoutPath);
+            Assert.Equal(new[] { "FileName", "MD5Hash", "ToClipBoardText", "IsFileChoosen", "FileLengthWithoutPath" }, changed);
+
+            changed.Clear();
+            vm.FileName = WriteFile("empty", "");
+            Assert.Equal(EmptyHash, vm.MD5Hash);
+            Assert.Equal("empty\t" + EmptyHash, vm.ToClipBoardText);
+            Assert.Equal(5, vm.FileLengthWithoutPath);
+            Assert.Equal(5, changed.Count);
+        }
+
+        [Fact]
+        public void CopyIsEnabledOnlyOnceThereIsAHash()
+        {
+            var vm = new MainWindowViewModel();
+            var command = vm.ToClipboardCommand;
+            var raised = 0;
+            command.CanExecuteChanged += (s, e) => raised++;
+            Assert.False(command.CanExecute(vm.ToClipBoardText));
+
+            vm.FileName = WriteFile("abc.txt", "abc");
+            Assert.True(command.CanExecute(vm.ToClipBoardText));
+            Assert.Equal(1, raised);
+
+            vm.FileName = WriteFile("empty", "");
+            Assert.Equal(1, raised);
+
+            command.CheckCanExecute(" ");
+            Assert.False(command.CanExecute(null));
+            Assert.Equal(2, raised);
+        }
+
+        [Fact]
+        public void HelperHashesStreamsAndFilesAlike()
+        {
+            var path = WriteFile("abc.txt", "abc");
+            Assert.Equal(AbcHash, MD5ForFileHelper.GetMD5Hash(MD5ForFileHelper.GetStreamFromString("abc")));
+            Assert.Equal(AbcHash, MD5ForFileHelper.GetMD5Hash(MD5ForFileHelper.GetStreamFromFile(path)));
+            Assert.Equal(AbcHash, MD5ForFileHelper.GetMD5HashFromFile(path));
+
+            Assert.Null(MD5ForFileHelper.GetStreamFromFile(Path.Combine(dir.FullName, "missing")));
+            Assert.Equal(0, MD5ForFileHelper.GetFileLengthFromFullpath(" "));
+        }
+    }
+}
