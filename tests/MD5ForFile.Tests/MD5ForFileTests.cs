@@ -28,6 +28,7 @@ namespace MD5ForFile.Tests
         public void ChoosingFilesShowsEachNameAndHash()
         {
             var vm = new MainWindowViewModel();
+            var names = new[] { "FileName", "MD5Hash", "ToClipBoardText", "IsFileChoosen", "FileLengthWithoutPath" };
             var changed = new List<string>();
             vm.PropertyChanged += (s, e) => changed.Add(e.PropertyName);
 
@@ -36,14 +37,15 @@ namespace MD5ForFile.Tests
             Assert.Equal("abc.txt\t" + AbcHash, vm.ToClipBoardText);
             Assert.True(vm.IsFileChoosen);
             Assert.Equal(7, vm.FileLengthWithoutPath);
-            Assert.Equal(new[] { "FileName", "MD5Hash", "ToClipBoardText", "IsFileChoosen", "FileLengthWithoutPath" }, changed);
+            Assert.Equal(names, changed);
 
             changed.Clear();
             vm.FileName = WriteFile("empty", "");
             Assert.Equal(EmptyHash, vm.MD5Hash);
             Assert.Equal("empty\t" + EmptyHash, vm.ToClipBoardText);
+            Assert.True(vm.IsFileChoosen);
             Assert.Equal(5, vm.FileLengthWithoutPath);
-            Assert.Equal(5, changed.Count);
+            Assert.Equal(names, changed);
         }
 
         [Fact]
