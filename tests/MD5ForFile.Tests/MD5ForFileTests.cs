@@ -32,20 +32,19 @@ namespace MD5ForFile.Tests
             var changed = new List<string>();
             vm.PropertyChanged += (s, e) => changed.Add(e.PropertyName);
 
-            vm.FileName = WriteFile("abc.txt", "abc");
-            Assert.Equal(AbcHash, vm.MD5Hash);
-            Assert.Equal("abc.txt\t" + AbcHash, vm.ToClipBoardText);
-            Assert.True(vm.IsFileChoosen);
-            Assert.Equal(7, vm.FileLengthWithoutPath);
-            Assert.Equal(names, changed);
+            void Choose(string name, string text, string hash, int length)
+            {
+                changed.Clear();
+                vm.FileName = WriteFile(name, text);
+                Assert.Equal(hash, vm.MD5Hash);
+                Assert.Equal(name + "\t" + hash, vm.ToClipBoardText);
+                Assert.True(vm.IsFileChoosen);
+                Assert.Equal(length, vm.FileLengthWithoutPath);
+                Assert.Equal(names, changed);
+            }
 
-            changed.Clear();
-            vm.FileName = WriteFile("empty", "");
-            Assert.Equal(EmptyHash, vm.MD5Hash);
-            Assert.Equal("empty\t" + EmptyHash, vm.ToClipBoardText);
-            Assert.True(vm.IsFileChoosen);
-            Assert.Equal(5, vm.FileLengthWithoutPath);
-            Assert.Equal(names, changed);
+            Choose("abc.txt", "abc", AbcHash, 7);
+            Choose("empty", "", EmptyHash, 5);
         }
 
         [Fact]
