@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.IO;
 using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
 using System.Windows;
@@ -19,8 +20,8 @@ namespace MD5ForFile
                 fileName = value;
                 OnPropertyChanged();
 
-                // Setting FileName always recomputes the hash, so assigning a path that cannot be
-                // opened throws here.
+                // Setting FileName always recomputes the hash; a path that cannot be opened or read
+                // leaves no hash.
                 CaluteHash();
             }
         }
@@ -86,7 +87,15 @@ namespace MD5ForFile
         /// </summary>
         private void CaluteHash()
         {
-            MD5Hash = MD5ForFileHelper.GetMD5HashFromFile(FileName);
+            try
+            {
+                MD5Hash = MD5ForFileHelper.GetMD5HashFromFile(FileName);
+            }
+            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
+            {
+                // A locked or unreadable file has no hash, so the copy button is disabled below.
+                MD5Hash = null;
+            }
             ToClipboardCommand.CheckCanExecute(MD5Hash);
 
             // These properties have no setters, so their change is announced by hand after every

@@ -45,6 +45,14 @@ namespace MD5ForFile.Tests
 
             Choose("abc.txt", "abc", AbcHash, 7);
             Choose("empty", "", EmptyHash, 5);
+
+            var locked = WriteFile("locked.txt", "abc");
+            using (new FileStream(locked, FileMode.Open, FileAccess.Read, FileShare.None))
+            {
+                vm.FileName = locked;
+            }
+            Assert.Null(vm.MD5Hash);
+            Assert.False(vm.ToClipboardCommand.CanExecute(vm.ToClipBoardText));
         }
 
         [Fact]
