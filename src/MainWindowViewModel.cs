@@ -22,7 +22,7 @@ namespace MD5ForFile
 
                 // Setting FileName always recomputes the hash; a path that cannot be opened or read
                 // leaves no hash.
-                CaluteHash();
+                CalculateHash();
             }
         }
 
@@ -85,7 +85,7 @@ namespace MD5ForFile
         /// MD5Hash must be set before CheckCanExecute and the dependent notifications, because
         /// ToClipBoardText and the copy button read it.
         /// </summary>
-        private void CaluteHash()
+        private void CalculateHash()
         {
             try
             {
