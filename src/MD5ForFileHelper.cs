@@ -39,19 +39,16 @@ namespace MD5ForFile
                         bytesRead += n;
                         bytesToRead -= n;
                     }
-                    bytesToRead = bufBytes.Length;
 
-                    {
-                        var ms = new MemoryStream();
-                        // The position must be rewound because the loop above left it at the end;
-                        // otherwise the copy is empty.
-                        f.Position = 0;
-                        f.CopyTo(ms);
-                        // Rewound so the caller reads from the first byte.
-                        ms.Position = 0;
+                    var ms = new MemoryStream();
+                    // The position must be rewound because the loop above left it at the end;
+                    // otherwise the copy is empty.
+                    f.Position = 0;
+                    f.CopyTo(ms);
+                    // Rewound so the caller reads from the first byte.
+                    ms.Position = 0;
 
-                        return ms;
-                    }
+                    return ms;
                 }
 
             }
